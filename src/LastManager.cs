@@ -50,10 +50,8 @@ public class LastManager : MonoBehaviour
             Filterfifth.SetActive(true);
             DisplayMessage("少しきれいになったけどまだまだ汚いね");
         } else {
-            // The lowest band turns on two panels, Filtersix and Filternext.
             Filtersix.SetActive(true);
             DisplayMessage("まだまだこれから！もし悔しかったらリトライしてみよう");
-            Filternext.SetActive(true);
         }
     }
         
