@@ -86,7 +86,7 @@ public class GameManager : MonoBehaviour
     {
         // 何秒で画面を切り替えるか？
         Application.targetFrameRate = 60;
-        wallNo = 1;
+        wallNo = WALL_HOUSE;
         // 合計クリア率はここでスコアを始まりに戻しておこう
         ClearRitu = 0;
         item = 3;
@@ -98,9 +98,9 @@ public class GameManager : MonoBehaviour
     {
         // The next button shows only after a wall is cleared, and only the last wall shows the end
         // button instead. Update keeps calling SetActive(true) every frame while item is 0.
-        if(wallNo < 4 && item == 0){
+        if(wallNo < WALL_SANTYO && item == 0){
             Buttonnext.SetActive(true);
-        } else if (wallNo == 4 && item == 0){
+        } else if (wallNo == WALL_SANTYO && item == 0){
             StageEndButton.SetActive(true);
         }
 
